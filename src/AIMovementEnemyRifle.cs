@@ -16,9 +16,6 @@ public class AIMovementEnemyRifle : MonoBehaviour
     public AIEnemyRifleReload aIEnemyRifleReload;
     [Header("[- References -]")]
     public GameObject radarPoint_Obj;
-    /// <summary>
-    /// Hidden and never assigned here, so it must be set from outside before UpdateFunction runs.
-    /// </summary>
     [HideInInspector]
     public NavMeshAgent navMeshAgent;
     private Transform tr;
@@ -29,6 +26,7 @@ public class AIMovementEnemyRifle : MonoBehaviour
     public void StartFunction()
     {
         tr = GetComponent<Transform>();
+        navMeshAgent = GetComponent<NavMeshAgent>();
         gameController = GameObject.FindWithTag("GameController").GetComponent<GameController>();
 
         radarPoint_Obj.SetActive(true);

@@ -84,11 +84,13 @@ public class GameController : MonoBehaviour
         {
             CreatRifleItem();
             CreatPistalItem();
+            CreatMaleSwordItem();
         }
 
         else if(playerType == PlayerType.FemaleCharacter) 
         {
             CreatUziItem();
+            CreatFemaleSwordItem();
             femaleWeaponPosLeftHand.StartFunction();
         }
 
