@@ -23,8 +23,8 @@ namespace Example
             var panel = Kit.Obj("GameOverPanel", canvas, active: false);
             panel.Add<RectTransform>();
             var gameOverText = Kit.UIText("GameOverText", panel);
-            Kit.UIText("RestartText", panel, "Restart");
-            Kit.UIText("MainMenuText", panel, "Main menu");
+            // Starts when the panel shows, after LoadLanguage set the text, so FA is shaped once.
+            gameOverText.gameObject.Add<ConvertUIText>();
 
             var manager = Kit.Obj("GameOverManager");
             var gameOver = manager.Add<GameOverManager>();

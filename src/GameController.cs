@@ -61,9 +61,9 @@ public class GameController : MonoBehaviour
     #region LoadCharacter
     private void LoadCharacter()
     {
-        // Saved keys are 1-based, so CharacterKey 2 gives index 1. The key must be at least 1,
-        // because an unsaved key reads 0 and gives index -1.
-        int currentChar = PlayerPrefs.GetInt("CharacterKey") - 1;
+        // Saved keys are 1-based, so CharacterKey 2 gives index 1. An unsaved key reads 1, the
+        // starter item, as in SaveAndLoadManager.
+        int currentChar = PlayerPrefs.GetInt("CharacterKey", 1) - 1;
         GameObject charObj1 = ItemInGameScene.characterItemsGameScene[currentChar].object_Obj;
         Vector3 posChar = ItemInGameScene.characterItemsGameScene[currentChar].posInGameScene;
         Quaternion rotChar = Quaternion.Euler(ItemInGameScene.characterItemsGameScene[currentChar].rotInGameScene);
@@ -106,7 +106,7 @@ public class GameController : MonoBehaviour
     #region Rifle
     private void CreatRifleItem()
     {
-        int currentRifle = PlayerPrefs.GetInt("RifleKey") - 1;
+        int currentRifle = PlayerPrefs.GetInt("RifleKey", 1) - 1;
         GameObject currentRifle_Obj = ItemInGameScene.weaponsRifleItemGameScene[currentRifle].object_Obj;
         WeaponProperties _weaponProp = currentRifle_Obj.GetComponent<Weapon>()._properties;
 
@@ -125,7 +125,7 @@ public class GameController : MonoBehaviour
     #region Uzi
     private void CreatUziItem()
     {
-        int currentUzi = PlayerPrefs.GetInt("UziKey") - 1;
+        int currentUzi = PlayerPrefs.GetInt("UziKey", 1) - 1;
         // The prefab holds child 0 (the right-hand gun) and child 1 (the left-hand gun). Both are
         // re-parented before the wrapper is destroyed below, because Destroy takes its children
         // with it.
@@ -168,7 +168,7 @@ public class GameController : MonoBehaviour
     #region Pistal
     private void CreatPistalItem()
     {
-        int currentPisatal = PlayerPrefs.GetInt("PistalKey") - 1;
+        int currentPisatal = PlayerPrefs.GetInt("PistalKey", 1) - 1;
         GameObject currentPistal_Obj = ItemInGameScene.weaponsPistalItemGameScene[currentPisatal].object_Obj;
         WeaponProperties _weaponProp = currentPistal_Obj.GetComponent<Weapon>()._properties;
 
@@ -187,7 +187,7 @@ public class GameController : MonoBehaviour
     #region MaleSword
     private void CreatMaleSwordItem()
     {
-        int currentMaleSwordIndex = PlayerPrefs.GetInt("MaleSwordKey") - 1;
+        int currentMaleSwordIndex = PlayerPrefs.GetInt("MaleSwordKey", 1) - 1;
         GameObject currentMaleSword_Obj = ItemInGameScene.weaponsSwordItemsGameScene[currentMaleSwordIndex].object_Obj;
         WeaponProperties _weaponProp = currentMaleSword_Obj.GetComponent<SwordAttack>()._properties;
 
@@ -205,7 +205,7 @@ public class GameController : MonoBehaviour
     #region FemaleSword
      private void CreatFemaleSwordItem()
     {
-        int currentFemaleSword = PlayerPrefs.GetInt("FemaleSwordKey") - 1;
+        int currentFemaleSword = PlayerPrefs.GetInt("FemaleSwordKey", 1) - 1;
         GameObject currentFemaleSword_Obj = ItemInGameScene.weaponsFemaleSwordItemsGameScene[currentFemaleSword].object_Obj;
         WeaponProperties _weaponProp = currentFemaleSword_Obj.transform.GetChild(0).
                                         GetComponent<SwordAttack>()._properties;

@@ -10,8 +10,9 @@ public class GameOverSceneLoadManager : MonoBehaviour
     public int characterID;
     public void LoadCharacter()
     {
-        // IDs are 1-based: ID 1 male uses characters_Obj[0], ID 2 female uses characters_Obj[1].
-        characterID = PlayerPrefs.GetInt("CharacterKey", 0);
+        // IDs are 1-based: ID 1 male uses characters_Obj[0], ID 2 female uses characters_Obj[1]. An
+        // unsaved key reads 1, the male.
+        characterID = PlayerPrefs.GetInt("CharacterKey", 1);
         switch (characterID)
         {
             case 1:

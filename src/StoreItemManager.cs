@@ -124,7 +124,7 @@ public class StoreItemManager : MonoBehaviour
         categorysButton_Obj = menuManager.categoryBtn_Obj.GetComponent<SelectCategory3DButton>().categoryButton_Obj;
     }
     /// <summary>
-    /// Category 4 sets up nothing here, and its arrows only refresh the buy/select buttons.
+    /// Swords have no preview model, so category 4's arrows only refresh the buy/select buttons.
     /// </summary>
     public void SelectCategorysFunction()
     {
@@ -142,7 +142,7 @@ public class StoreItemManager : MonoBehaviour
                 }
                 break;
             case 3: CategoryPistalFunction(); break;
-            case 4: break;
+            case 4: CategorySwordFunction(); break;
         }
     }
     /// <summary>
@@ -253,6 +253,29 @@ public class StoreItemManager : MonoBehaviour
             menuManager.leftArrowBtn_Obj.SetActive(true);
         }
         CheckItemForBuyPistalStatus();
+    }
+    void CategorySwordFunction()
+    {
+        menuManager.menuStatusType = MenuManager.MenuStatusType.Customizing;
+        rotateCharacter.categoryIsActive = true;
+        viewStore_Cam.SetActive(false);
+        swordCategory_Cam.SetActive(true);
+
+        // Males carry one sword and females a pair, each list with its own saved key.
+        bool isMale = menuManager.activePlayerType == MenuManager.ActivePlayerType.MaleCharacter;
+        indexItem = PlayerPrefs.GetInt(isMale ? "MaleSwordKey" : "FemaleSwordKey", 1) - 1;
+        int itemsLength = isMale ? storePeroperties.weaponsSwordItems.Length : storePeroperties.weaponsFemaleSwordItems.Length;
+
+        menuManager.rightArrowBtn_Obj.SetActive(indexItem < itemsLength - 1);
+        menuManager.leftArrowBtn_Obj.SetActive(indexItem > 0);
+        if (isMale)
+        {
+            CheckItemForBuyMaleSwordStatus();
+        }
+        else
+        {
+            CheckItemForBuyFemaleSwordStatus();
+        }
     }
     #endregion
 

@@ -27,6 +27,7 @@ public class LoadSettingsDataInGameScene : MonoBehaviour
         LoadMap();
         LoadLanguageSettings();
         LoadAutoFire();
+        LoadShadow();
     }
 
     private void Update()
