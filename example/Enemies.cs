@@ -54,7 +54,7 @@ namespace Example
 
             // The chest bone (GetBoneTransform finds it by name) holds the shooting pose, so the IK aims the gun.
             var chest = Kit.Obj("Chest", go, new Vector3(0, 1.3f, 0));
-            var hand = Kit.Obj("LeftHand", go, new Vector3(-0.3f, 1.1f, 0.3f));
+            var hand = Kit.Obj("ReloadParent", go, new Vector3(-0.3f, 1.1f, 0.3f));
             var rifle = Kit.Obj("Rifle", go, new Vector3(0.3f, 1, 0.3f));
             var shootPoint = Kit.Obj("ShootPoint", rifle, new Vector3(0, 0, 0.8f));
             wp.weaponRifle = rifle.transform;
@@ -219,9 +219,9 @@ namespace Example
             (h.enemyAddScore = go.Add<EnemyAddScore>()).enemyScore = score;
             h.currentHealth = health;
             h.spawnParticle_Obj = Kit.Particle("SpawnParticle", go).gameObject;
-            var bar = Kit.Obj("HealthBarCanvas", go, new Vector3(0, barHeight, 0));
+            var bar = Kit.Obj("EnemyHealthBarCanvas", go, new Vector3(0, barHeight, 0));
             h._canvasGroup = bar.Add<CanvasGroup>();
-            h.healthBar_Image = Kit.UIImage("HealthBar", bar);
+            h.healthBar_Image = Kit.UIImage("EnemyHealthBar", bar);
             if (box != null) h._boxCollider = go.Box(box.Value, center);
             return h;
         }

@@ -80,7 +80,7 @@ namespace Example
             var radar = Kit.Obj("RadarViewAngle", root, new Vector3(0, 0.1f, 0), active: false);
             var rifleParent = Kit.Obj("RifleParent", root, new Vector3(0.3f, 1.3f, 0.3f)).transform;
             var pistalParent = Kit.Obj("PistalParent", root, new Vector3(0.3f, 0.95f, 0.1f)).transform;
-            var swordParent = Kit.Obj("SwordParent", root, new Vector3(-0.2f, 1.4f, -0.25f)).transform;
+            var swordParent = Kit.Obj("SwordParent", root, new Vector3(0, 1.4f, -0.2f)).transform;
             var gameOverCamera = Kit.Obj("GameOverCamera", root, new Vector3(0, 2.5f, -3), active: false);
 
             var movment = root.Add<CharacterMovment>();
@@ -200,9 +200,9 @@ namespace Example
             }
             combo.swordEffects = root.Add<SwordEffects>();
 
-            // The shield: off after ShieldEnergy.Start; while on, its box around the body meets bullets first.
+            // The shield: off after ShieldEnergy.Start; while on, its box 0.6 m around the body meets bullets (0.4 m a step) first.
             var shieldObj = Kit.Obj("Shield", root, Vector3.zero, "Shiled", Kit.PlayerLayer);
-            shieldObj.Box(new Vector3(1.6f, 2.2f, 1.6f), new Vector3(0, 1.1f, 0), true);
+            shieldObj.Box(new Vector3(2, 2.4f, 2), new Vector3(0, 1.2f, 0), true);
             var shield = root.Add<ShieldEnergy>();
             shield.fXVDemoMobileScript = shieldObj.Add<FXV.FXVDemoMobile>();
             shield.characterInput = input;
@@ -267,8 +267,8 @@ namespace Example
             attack._properties = pose;
             attack.powerDamage = damage;
             attack.slashSword_Obj = Kit.Particle("SlashSword", go).gameObject;
-            // World boxes ignore rotation, so the reach is a box around the blade, clear of the ground.
-            go.Box(new Vector3(3.2f, 2, 3.2f), Vector3.zero, true).enabled = false;
+            // World boxes ignore rotation, so the swing's reach (2.5 m, past a sword robot's stopping distance) is a box around the blade, clear of the ground.
+            go.Box(new Vector3(5, 2, 5), Vector3.zero, true).enabled = false;
             var body = go.Add<Rigidbody>();
             body.isKinematic = true;
             body.useGravity = false;

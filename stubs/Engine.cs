@@ -382,16 +382,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.BeginFrame();
-            fixedClock += Time.deltaTime;
-            while (fixedClock >= Time.fixedDeltaTime - 1e-6f)
-            {
-                fixedClock -= Time.fixedDeltaTime;
-                Time.inFixedStep = true;
-                Broadcast("FixedUpdate");
-                Physics.Step();
-                Time.inFixedStep = false;
-            }
-            // Objects made by a Start get their own Start in the same frame, before any Update.
+            // Objects made by a Start get their own Start in the same frame, before any FixedUpdate or Update.
             for (bool again = true; again;)
             {
                 again = false;
@@ -402,6 +393,15 @@ namespace UnityEngine
                         var mi = Method(mb.GetType(), "Start");
                         if (mi != null && Call(mb, mi, null) is IEnumerator routine) mb.StartCoroutine(routine);
                     }
+            }
+            fixedClock += Time.deltaTime;
+            while (fixedClock >= Time.fixedDeltaTime - 1e-6f)
+            {
+                fixedClock -= Time.fixedDeltaTime;
+                Time.inFixedStep = true;
+                Broadcast("FixedUpdate", true);
+                Physics.Step();
+                Time.inFixedStep = false;
             }
             Broadcast("Update", true);
             NavMeshAgentsAndControllers();

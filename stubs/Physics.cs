@@ -230,6 +230,7 @@ namespace UnityEngine.AI
     {
         public float speed = 3.5f;
         public float stoppingDistance;
+        public float acceleration = 8;
         public Vector3 destination;
         bool hasDestination;
 
@@ -240,15 +241,19 @@ namespace UnityEngine.AI
             return true;
         }
 
-        /// <summary>Each frame: straight toward the destination on the ground plane, facing the way.</summary>
+        /// <summary>
+        /// Each frame: straight toward the destination on the ground plane, facing the way. It ends
+        /// inside stoppingDistance by its braking distance, as a braking agent does.
+        /// </summary>
         internal void Tick()
         {
             if (!hasDestination) return;
             Vector3 to = destination - transform.position;
             to.y = 0;
             float distance = to.magnitude;
-            if (distance <= stoppingDistance || distance < 1e-4f) return;
-            float step = Mathf.Min(speed * Time.deltaTime, distance - stoppingDistance);
+            float stop = Mathf.Max(0, stoppingDistance - speed * speed / (2 * acceleration));
+            if (distance <= stop || distance < 1e-4f) return;
+            float step = Mathf.Min(speed * Time.deltaTime, distance - stop);
             transform.position = transform.position + to.normalized * step;
             transform.rotation = Quaternion.LookRotation(to.normalized);
         }
