@@ -73,7 +73,6 @@ namespace Example
             root.Add<CinemachineImpulseSource>();
 
             Kit.Obj("TargetEnemy", root, new Vector3(0, 1.3f, 0));
-            Kit.Obj("TargetLook", root, new Vector3(0, 1.5f, 20));
             Kit.Obj("TargetCamera", root, new Vector3(0, 1.6f, 0));
             // Reaches below groundDistance (2), so DistanceGroundFunction can tell a high fall from standing.
             var feet = Kit.Obj("FeetPos", root, new Vector3(0, -3, 0)).transform;
@@ -200,9 +199,9 @@ namespace Example
             }
             combo.swordEffects = root.Add<SwordEffects>();
 
-            // The shield: off after ShieldEnergy.Start; while on, its box 0.6 m around the body meets bullets (0.4 m a step) first.
+            // The shield: off after ShieldEnergy.Start; while on, its box 0.5 m around the body meets bullets (0.4 m a step) first.
             var shieldObj = Kit.Obj("Shield", root, Vector3.zero, "Shiled", Kit.PlayerLayer);
-            shieldObj.Box(new Vector3(2, 2.4f, 2), new Vector3(0, 1.2f, 0), true);
+            shieldObj.Box(new Vector3(1.8f, 2.4f, 1.8f), new Vector3(0, 1.2f, 0), true);
             var shield = root.Add<ShieldEnergy>();
             shield.fXVDemoMobileScript = shieldObj.Add<FXV.FXVDemoMobile>();
             shield.characterInput = input;

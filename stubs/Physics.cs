@@ -148,7 +148,7 @@ namespace UnityEngine
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
             => Raycast(start, end - start, out hitInfo, Vector3.Distance(start, end), layerMask);
 
-        /// <summary>Slab test; a box that holds the origin is not hit, as in Unity.</summary>
+        /// <summary>Slab test; a box that holds the origin, or lies behind it, is not hit, as in Unity.</summary>
         static bool Hit(Vector3 min, Vector3 max, Vector3 o, Vector3 d, float maxDist, out float dist, out Vector3 normal)
         {
             dist = 0; normal = Vector3.zero;
@@ -169,6 +169,7 @@ namespace UnityEngine
                 tMax = Mathf.Min(tMax, far);
                 if (tMin > tMax) return false;
             }
+            if (tMax <= 1e-6f) return false;
             dist = tMin;
             if (axis >= 0) normal = new Vector3(axis == 0 ? sign : 0, axis == 1 ? sign : 0, axis == 2 ? sign : 0);
             return true;
