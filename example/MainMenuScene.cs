@@ -93,6 +93,19 @@ namespace Example
                 normalSensitivityY = 1, normalSensitivityX = 1, zoomSensitivityY = 1, zoomSensitivityX = 1,
                 audioGameSlider = 1, language_Dropdown = 0, mapActiveToggle = true, vibrationToggle = true
             };
+            // The controls' change events call the Setting handlers, as the editor wires them.
+            setting.dropdownGraphic.onValueChanged.AddListener(setting.ChangeQualitySettings);
+            setting.dropdownFps.onValueChanged.AddListener(setting.ChangeFrameRate);
+            setting.shadowToggle.onValueChanged.AddListener(setting.ChangeShadowToggle);
+            setting.normalSensitivityY.onValueChanged.AddListener(setting.NormalSensitivityY);
+            setting.normalSensitivityX.onValueChanged.AddListener(setting.NormalSensitivityX);
+            setting.zoomSensitivityY.onValueChanged.AddListener(setting.ZoomSensitivityY);
+            setting.zoomSensitivityX.onValueChanged.AddListener(setting.ZoomSensitivityX);
+            setting.autoFireToggle.onValueChanged.AddListener(setting.ChangeَAutoFireToggle);
+            setting.audioGame_Slider.onValueChanged.AddListener(setting.AudioGame);
+            setting.language_Dropdown.onValueChanged.AddListener(setting.ChangeLanguage);
+            setting.mapActiveToggle.onValueChanged.AddListener(setting.ChangeMapActiveToggle);
+            setting.vibrationToggle.onValueChanged.AddListener(setting.ChangeVibrationToggle);
             var fa = new List<GameObject>();
             var en = new List<GameObject>();
             void Label(GameObject parent, string name, string faText, string enText)

@@ -652,6 +652,7 @@ public class StoreItemManager : MonoBehaviour
             case 1: BuyCharacterItem(); break;
             case 2: BuyRifleItem(); break;
             case 3: BuyPistalItem(); break;
+            case 4: BuySwordItem(); break;
         }
         saveAndLoadManager.SaveAllGoldFunction();
     }
@@ -750,6 +751,29 @@ public class StoreItemManager : MonoBehaviour
             print("Not Gold");
         }
     }
+    /// <summary>
+    /// Males buy from the sword list and females from the sword-pair list. Buying also selects.
+    /// </summary>
+    void BuySwordItem()
+    {
+        bool isMale = menuManager.activePlayerType == MenuManager.ActivePlayerType.MaleCharacter;
+        float price = isMale ? storePeroperties.weaponsSwordItems[indexItem].purchasePrice : storePeroperties.weaponsFemaleSwordItems[indexItem].purchasePrice;
+
+        if (currentAllGold >= price)
+        {
+            currentAllGold -= price;
+            allGold_Text.text = currentAllGold.ToString();
+
+            PlayerPrefs.SetInt((isMale ? "MaleSwordUnlockKey" : "FemaleSwordUnlockKey") + indexItem.ToString(), 1);
+            SelectSwordItem();
+
+            saveAndLoadManager.SaveAllGoldFunction();
+        }
+        else
+        {
+            print("Not Gold");
+        }
+    }
     #endregion
     #region ### Equip Items ###
     public void SelectItemButton()
@@ -759,6 +783,7 @@ public class StoreItemManager : MonoBehaviour
             case 1: SelectCharacterItem(); break;
             case 2: SelectRifleItem(); break;
             case 3: SelectPistalItem(); break;
+            case 4: SelectSwordItem(); break;
         }
     }
     /// <summary>
@@ -809,6 +834,34 @@ public class StoreItemManager : MonoBehaviour
         CheckItemForBuyPistalStatus();
 
         saveAndLoadManager.SavePistalIDFunction();
+    }
+    /// <summary>
+    /// Swords have no preview, so the sword's iD is saved straight from its list item.
+    /// </summary>
+    void SelectSwordItem()
+    {
+        if (menuManager.activePlayerType == MenuManager.ActivePlayerType.MaleCharacter)
+        {
+            for (int i = 0; i < storePeroperties.weaponsSwordItems.Length; i++) // reset value
+            {
+                PlayerPrefs.SetInt("MaleSwordSelectedKey" + i.ToString(), 0);
+            }
+            PlayerPrefs.SetInt("MaleSwordSelectedKey" + indexItem.ToString(), 1);
+            CheckItemForBuyMaleSwordStatus();
+
+            PlayerPrefs.SetInt("MaleSwordKey", storePeroperties.weaponsSwordItems[indexItem].iD);
+        }
+        else if (menuManager.activePlayerType == MenuManager.ActivePlayerType.FemaleCharacter)
+        {
+            for (int i = 0; i < storePeroperties.weaponsFemaleSwordItems.Length; i++) // reset value
+            {
+                PlayerPrefs.SetInt("FemaleSwordSelectedKey" + i.ToString(), 0);
+            }
+            PlayerPrefs.SetInt("FemaleSwordSelectedKey" + indexItem.ToString(), 1);
+            CheckItemForBuyFemaleSwordStatus();
+
+            PlayerPrefs.SetInt("FemaleSwordKey", storePeroperties.weaponsFemaleSwordItems[indexItem].iD);
+        }
     }
     #endregion
     #region ### Return ###

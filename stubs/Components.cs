@@ -1,5 +1,6 @@
 // Stand-in for Unity's animation, sound, effect, light, camera and UI components (not Unity's
-// code): they keep the state the game sets and count what it plays; there is no renderer, and
+// code): they keep the state the game sets and count what it plays (a UI control calls its
+// onValueChanged listeners when its value changes); there is no renderer, and
 // clips, sprites and sounds are blank placeholders.
 using System.Collections.Generic;
 
@@ -162,25 +163,54 @@ namespace UnityEngine.UI
         public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
     }
 
-    public class Slider : Behaviour
+    /// <summary>A control's value: setting it to a new value calls onValueChanged, as a user's change does.</summary>
+    public class Control<T> : Behaviour
     {
-        float current;
+        T current;
+        public Events.UnityEvent<T> onValueChanged = new Events.UnityEvent<T>();
+
+        protected void Set(T newValue)
+        {
+            if (Equals(current, newValue)) return;
+            current = newValue;
+            onValueChanged.Invoke(newValue);
+        }
+
+        protected T Get() => current;
+    }
+
+    public class Slider : Control<float>
+    {
         public float minValue = 0, maxValue = 1;
-        public float value { get => current; set => current = Mathf.Clamp(value, minValue, maxValue); }
+        public float value { get => Get(); set => Set(Mathf.Clamp(value, minValue, maxValue)); }
     }
 
-    public class Toggle : Behaviour
+    public class Toggle : Control<bool>
     {
-        public bool isOn;
+        public bool isOn { get => Get(); set => Set(value); }
     }
 
-    public class Dropdown : Behaviour
+    public class Dropdown : Control<int>
     {
-        public int value;
+        public int value { get => Get(); set => Set(value); }
     }
 
     public class CanvasGroup : Component
     {
         public float alpha = 1;
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent<T>
+    {
+        readonly System.Collections.Generic.List<System.Action<T>> listeners = new System.Collections.Generic.List<System.Action<T>>();
+        public void AddListener(System.Action<T> call) => listeners.Add(call);
+        public void RemoveListener(System.Action<T> call) => listeners.Remove(call);
+        public void Invoke(T arg)
+        {
+            foreach (var call in listeners.ToArray()) call(arg);
+        }
     }
 }
