@@ -239,7 +239,6 @@ namespace Tests
             Prefs(play, "0", "UziSelectedKey0");
 
             play.Run(Return, "mouse down SwordCategoryButton", Right, Buy);
-            // fails until: StoreItemManager.BuyItemButton/SelectItemButton get a case 4 that buys/equips swords and saves MaleSwordKey/FemaleSwordKey
             Prefs(play, "25", "GoldKey");
             Prefs(play, "2", "FemaleSwordKey");
             Prefs(play, "1", "FemaleSwordUnlockKey1", "FemaleSwordSelectedKey1");
@@ -295,7 +294,6 @@ namespace Tests
             Assert.Equal("True", play.Value("ShadowToggle.Toggle.isOn"));
             Assert.Equal("1", play.Value("ZoomSensitivityX.Slider.value"));
             Assert.Equal("0", play.Value("LanguageDropdown.Dropdown.value"));
-            // fails until: Setting.ResetSettings_Button applies what it restores (ChangeLanguage, AudioGame, ChangeQualitySettings with the default values)
             Active(play, true, "StartFA", "NameFA");
             Assert.Equal(1f, AudioListener.volume);
             Assert.Equal(1, QualitySettings.GetQualityLevel());
