@@ -18,6 +18,8 @@ namespace Example
         {
             this.output = output;
             EngineHost.Reset();
+            // A new start has the game's statics as a fresh process has them.
+            LoadingManager.indexScene = 1;
             EngineHost.Output = line => output.WriteLine(line);
             EngineHost.RegisterScene("LoadingScreen", 0, LoadingScreenScene.Build);
             EngineHost.RegisterScene("MainMenu", 1, MainMenuScene.Build);
@@ -153,7 +155,7 @@ namespace Example
         {
             for (var t = target.GetType(); t != null; t = t.BaseType)
             {
-                const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
                 if (t.GetField(name, all) is FieldInfo f) return f.GetValue(target);
                 if (t.GetProperty(name, all) is PropertyInfo p) return p.GetValue(target);
             }

@@ -17,7 +17,7 @@ public class ShellLookRotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The camera's world position is used as the look direction, and it is re-read each frame.
-        _transformObj.transform.rotation = Quaternion.LookRotation(_cameraObj.transform.position);
+        // Faces the camera from wherever the shell is, re-read each frame.
+        _transformObj.transform.rotation = Quaternion.LookRotation(_cameraObj.transform.position - _transformObj.position);
     }
 }
