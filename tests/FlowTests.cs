@@ -9,7 +9,6 @@ namespace Tests
     {
         static Play Menu()
         {
-            LoadingManager.indexScene = 1; // a static: a fresh run starts with it
             return new Play("frames 400");
         }
 

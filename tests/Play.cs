@@ -29,7 +29,7 @@ namespace Tests
         /// <summary>The value part of one `show` or `prefs` line.</summary>
         public string Value(string what)
         {
-            string line = Run((what.Contains('.') ? "show " : "prefs ") + what).Trim();
+            string line = Run((what.Contains('.') ? "show " : "prefs ") + what).TrimEnd('\r', '\n');
             return line.Substring(line.IndexOf(" = ") + 3);
         }
 
