@@ -239,7 +239,7 @@ namespace Example
             {
                 groundBulletHoles = new GameObject[5],
                 ironBulletHoles = new GameObject[5],
-                recoilHoles = Kit.Particle("RecoilHole", go, false).gameObject,
+                recoilHoles = Kit.Prefab(Kit.Particle("RecoilHole").gameObject),
             };
             weapon.shootClip = Kit.Clip(name + "Shoot");
             weapon.reloadClip = Kit.Clip(name + "Reload");

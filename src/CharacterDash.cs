@@ -26,12 +26,8 @@ public class CharacterDash : MonoBehaviour
     }
     public void UpdateFunction()
     {
-        // These early returns also skip HandleDash for that frame.
+        // This early return also skips HandleDash for that frame.
         if (characterStatus.isDefend == true)
-        {
-            return;
-        }
-        if (characterStamina.isEmptyStamina == true)
         {
             return;
         }
@@ -41,7 +37,8 @@ public class CharacterDash : MonoBehaviour
         Vector3 moveVec = new Vector3(moveX, 0, moveZ).normalized;
         if (moveVec.magnitude >= 0.1f)
         {
-            if (gameController.inputManager.f_ButtonDown && !isDashing)
+            // Empty stamina refuses a new dash but lets the running one end.
+            if (gameController.inputManager.f_ButtonDown && !isDashing && !characterStamina.isEmptyStamina)
             {
                 // Stamina is spent on every press, even when the attempt cap blocks the dash. The
                 // cap check passes for counts 0 through 50, which allows 51 dashes.
