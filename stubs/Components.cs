@@ -39,7 +39,6 @@ namespace UnityEngine
             lastTrigger = name;
         }
 
-        public void ResetTrigger(string name) => bools[name] = false;
         public void Play(string stateName) => currentState = stateName;
 
         public Transform GetBoneTransform(HumanBodyBones bone)
@@ -108,7 +107,6 @@ namespace UnityEngine
         public bool isPlaying;
         public int playCount;
         public void Play() { isPlaying = true; playCount++; }
-        public void Stop() => isPlaying = false;
     }
 
     public class Light : Behaviour
@@ -119,7 +117,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float aspect = 16f / 9f;
-        public float fieldOfView = 60;
 
         /// <summary>The first active camera tagged MainCamera.</summary>
         public static Camera main
@@ -207,7 +204,6 @@ namespace UnityEngine.Events
     {
         readonly System.Collections.Generic.List<System.Action<T>> listeners = new System.Collections.Generic.List<System.Action<T>>();
         public void AddListener(System.Action<T> call) => listeners.Add(call);
-        public void RemoveListener(System.Action<T> call) => listeners.Remove(call);
         public void Invoke(T arg)
         {
             foreach (var call in listeners.ToArray()) call(arg);

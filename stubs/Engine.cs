@@ -110,7 +110,6 @@ namespace UnityEngine
             }
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
-            c.OnAdded();
             if (awoken && Live && !EngineHost.building && c is MonoBehaviour mb) EngineHost.Awake(mb);
             return c;
         }
@@ -141,13 +140,11 @@ namespace UnityEngine
         public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
         public bool CompareTag(string t) => go.CompareTag(t);
-        internal virtual void OnAdded() { }
     }
 
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled => enabled && go.activeInHierarchy;
     }
 
     public class Coroutine
@@ -187,12 +184,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null) routine.done = true;
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (var co in EngineHost.coroutines)
-                if (co.owner == this) co.done = true;
         }
 
         public void Invoke(string methodName, float time) => EngineHost.invokes.Add((this, methodName, Time.time + time));
@@ -277,7 +268,7 @@ namespace UnityEngine
                     return d;
             }
             var type = value.GetType();
-            if (type.IsValueType || !type.IsSerializable) return value;
+            if (type.IsValueType || !type.IsDefined(typeof(SerializableAttribute), false)) return value;
             var clone = Activator.CreateInstance(type, true);
             CopyFields(value, clone, map);
             return clone;
@@ -524,16 +515,10 @@ namespace UnityEngine
                 {
                     case WaitForSeconds w: co.resumeAt = Time.time + w.seconds; return;
                     case IEnumerator nested: co.stack.Push(nested); continue;
-                    case Coroutine other: co.stack.Push(WaitFor(other)); continue;
                     default: co.resumeAt = Time.time + 1e-4f; return;
                 }
             }
             co.done = true;
-        }
-
-        static IEnumerator WaitFor(Coroutine other)
-        {
-            while (!other.done) yield return null;
         }
 
         static void RunInvokes()

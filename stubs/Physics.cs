@@ -142,9 +142,6 @@ namespace UnityEngine
             return found;
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-            => Raycast(origin, direction, out _, maxDistance);
-
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
             => Raycast(start, end - start, out hitInfo, Vector3.Distance(start, end), layerMask);
 

@@ -44,7 +44,6 @@ namespace ControlFreak2
     public static class CF2Input
     {
         public static float GetAxis(string name) => Input.GetAxis(name);
-        public static bool GetKey(KeyCode key) => Input.GetKey(key);
         public static bool GetKeyDown(KeyCode key) => Input.GetKeyDown(key);
         public static bool GetMouseButton(int button) => Input.GetMouseButton(button);
         public static bool GetMouseButtonDown(int button) => Input.GetMouseButtonDown(button);

@@ -17,9 +17,8 @@ namespace UnityEngine
         public static float time => clock;
         public static float deltaTime => inFixedStep ? fixedDeltaTime : frameTime * timeScale;
         public static float fixedDeltaTime => 0.02f;
-        public static int frameCount { get; private set; }
-        internal static void BeginFrame() { clock += frameTime * timeScale; frameCount++; }
-        internal static void Reset() { clock = 0; timeScale = 1; frameCount = 0; }
+        internal static void BeginFrame() => clock += frameTime * timeScale;
+        internal static void Reset() { clock = 0; timeScale = 1; }
     }
 
     public enum KeyCode
@@ -31,8 +30,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(),
-            pressNext = new HashSet<KeyCode>(), releaseNext = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), releaseNext = new HashSet<KeyCode>();
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
@@ -64,12 +62,9 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static void SetString(string key, string value) => values[key] = value;
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
         public static void Save() { }
         /// <summary>The saved value, or null: for the host's prefs command.</summary>
@@ -79,10 +74,8 @@ namespace UnityEngine
     public static class QualitySettings
     {
         static int level = 2;
-        public static string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
         public static int GetQualityLevel() => level;
         public static void SetQualityLevel(int index) => level = Math.Clamp(index, 0, 5);
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => SetQualityLevel(index);
     }
 
     public enum RuntimePlatform { WindowsEditor, WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
@@ -93,7 +86,6 @@ namespace UnityEngine
         /// <summary>Set by the host; the game's build target is Android.</summary>
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static void OpenURL(string url) => EngineHost.Output("url " + url);
-        public static void Quit() { }
     }
 
     public static class ScreenCapture
@@ -112,7 +104,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => EngineHost.Output(Format(message));
-        public static void LogWarning(object message) => EngineHost.Output("warning: " + Format(message));
         public static void LogError(object message) => EngineHost.Output("error: " + Format(message));
         public static void LogException(Exception e)
         {
@@ -120,8 +111,6 @@ namespace UnityEngine
             LogError(e.GetType().Name + ": " + e.Message + (frame == null ? "" : " (at " + frame.DeclaringType?.Name + "." + frame.Name + ")"));
         }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 
         static string Format(object message) => message is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : message?.ToString() ?? "Null";
     }
@@ -133,9 +122,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string menuName; public string fileName; }
+    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string menuName; }
 }
 
 namespace UnityEngine.SceneManagement

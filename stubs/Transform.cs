@@ -26,7 +26,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
@@ -79,9 +78,6 @@ namespace UnityEngine
 
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation) => position = position + rotation * translation;
-
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 TransformPoint(Vector3 point) => position + rotation * point;
 
         internal void BecomeRect()
         {
