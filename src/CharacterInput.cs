@@ -124,6 +124,8 @@ public class CharacterInput : MonoBehaviour
 
     private void TakeWeaponFunction()
     {
+        // The gun put away stops shooting, so its light goes out.
+        characterInvectory.activeWeapon.isShoot = false;
         characterInvectory.weaponStatus = (CharacterInvectory.WeaponStatus)lastInputIndext;
         _animator.SetInteger("WeaponType", lastInputIndext);
 

@@ -96,11 +96,6 @@ namespace System.Collections
                 Array.Reverse(a, i, end - i + 1);
                 i = end + 1;
             }
-            for (int k = 0; k + 1 < a.Length; k++)   // repair surrogate pairs flipped by the reversal
-            {
-                if (char.IsLowSurrogate(a[k]) && char.IsHighSurrogate(a[k + 1])) { (a[k], a[k + 1]) = (a[k + 1], a[k]); k++; }
-                else if (char.IsHighSurrogate(a[k]) && char.IsLowSurrogate(a[k + 1])) k++;
-            }
             return new string(a);
         }
 
