@@ -61,9 +61,9 @@ namespace Example
                     default: output.WriteLine("unknown command: " + line.Trim()); break;
                 }
             }
-            catch (Exception e) when (!(e is TargetInvocationException))
+            catch (Exception e)
             {
-                output.WriteLine("error: " + line.Trim() + ": " + e.Message);
+                output.WriteLine("error: " + line.Trim() + ": " + (e.InnerException ?? e).Message);
             }
         }
 
