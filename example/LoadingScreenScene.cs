@@ -13,11 +13,11 @@ namespace Example
             var background = Kit.UIImage("BackgroundSprite", null).gameObject;
             background.transform.position = new Vector3(0, 0, 5);
 
-            // Templates stay inactive: LoadingManager activates the saved one and clones it at its position.
+            // Prefab templates, inactive: LoadingManager activates the saved one and clones it at its position.
             var sprites = new[]
             {
-                Kit.UIImage("MaleCharacterSprite", null, active: false).gameObject,
-                Kit.UIImage("FemaleCharacterSprite", null, active: false).gameObject,
+                Kit.Prefab(Kit.UIImage("MaleCharacterSprite", null, active: false).gameObject),
+                Kit.Prefab(Kit.UIImage("FemaleCharacterSprite", null, active: false).gameObject),
             };
             var spritePositions = new[]
             {

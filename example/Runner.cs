@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Example
 {
@@ -52,7 +53,8 @@ namespace Example
                     case "release": EngineHost.Release(Key(rest)); break;
                     case "axis": EngineHost.SetAxis(Head(words, 1), Number(words[^1])); break;
                     case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
-                    case "mouse": Send(Find(Head(words, 0, 2)), words[1] == "down" ? "OnMouseDown" : "OnMouseDrag", null); break;
+                    case "mouse": Mouse(Head(words, 0, 2), words[1] == "down" ? "OnMouseDown" : "OnMouseDrag"); break;
+                    case "set": Set(words[1], line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(2) ?? ""); break;
                     case "event": Event(words); break;
                     case "move": Find(Head(words, 3)).transform.position = Vector(words); break;
                     case "look": Find(Head(words, 3)).transform.LookAt(Vector(words)); break;
@@ -92,6 +94,25 @@ namespace Example
                 if (method.Invoke(component, args) is IEnumerator routine && component is MonoBehaviour mb) mb.StartCoroutine(routine);
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        }
+
+        /// <summary>Unity sends mouse messages only to an active object whose enabled collider is under the pointer.</summary>
+        void Mouse(string name, string message)
+        {
+            var go = Find(name);
+            if (go != null && go.activeInHierarchy && go.GetComponents<Collider>().Any(c => c.enabled)) Send(go, message, null);
+            else output.WriteLine("nothing to touch at " + name);
+        }
+
+        /// <summary>What a touch or typing does: the control's value changes (its onValueChanged follows), or the text.</summary>
+        static void Set(string name, string value)
+        {
+            var go = Find(name) ?? throw new Exception("not found");
+            if (go.GetComponent<Dropdown>() is Dropdown dropdown) dropdown.value = int.Parse(value, CultureInfo.InvariantCulture);
+            else if (go.GetComponent<Slider>() is Slider slider) slider.value = Number(value);
+            else if (go.GetComponent<Toggle>() is Toggle toggle) toggle.isOn = bool.Parse(value);
+            else if (go.GetComponent<Text>() is Text text) text.text = value;
+            else throw new Exception("no control on " + name);
         }
 
         static object Parse(string text, Type type)

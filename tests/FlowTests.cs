@@ -42,8 +42,9 @@ namespace Tests
             var play = Menu();
             Assert.Equal("scene LoadingScreen\n", play.Run("click MenuManager.StartGame_Button", "frames 2"));
             Assert.Equal(2, LoadingManager.indexScene);
-            Assert.Equal("MaleCharacterSprite(Clone) active (-3.9917, -1, 0)\nFemaleCharacterSprite(Clone) not found\nLoadingCircle.transform.eulerAngles = (0, 0, 358.5)\n",
-                play.Run("show MaleCharacterSprite(Clone)", "show FemaleCharacterSprite(Clone)", "show LoadingCircle.transform.eulerAngles"));
+            // The templates are prefabs: only the clone is on screen.
+            Assert.Equal("MaleCharacterSprite(Clone) active (-3.9917, -1, 0)\nMaleCharacterSprite not found\nFemaleCharacterSprite(Clone) not found\nLoadingCircle.transform.eulerAngles = (0, 0, 358.5)\n",
+                play.Run("show MaleCharacterSprite(Clone)", "show MaleCharacterSprite", "show FemaleCharacterSprite(Clone)", "show LoadingCircle.transform.eulerAngles"));
             play.Run("seconds 1");
             Assert.Equal("MaleCharacterSprite(Clone) active (-3.4917, -1, 0)\nLoadingCircle.transform.eulerAngles = (0, 0, 268.5)\n",
                 play.Run("show MaleCharacterSprite(Clone)", "show LoadingCircle.transform.eulerAngles"));
@@ -58,6 +59,7 @@ namespace Tests
             Assert.Equal("scene GameOverScene\nFA\n", play.Run("move MaleCharacter(Clone) -20 0 0", "frames 3"));
             Assert.Equal("Dead", play.Value("MaleCharacter(Clone).Animator.lastTrigger"));
             Assert.Equal("False", play.Value("MaleCharacter(Clone).RotateCharacter.enabled"));
+            Assert.Equal("nothing to touch at MaleCharacter(Clone)", play.Run("mouse drag MaleCharacter(Clone)").Trim());
             Assert.Equal("GameOverPanel inactive (0, 0, 0)\n", play.Run("seconds 1.9", "show GameOverPanel"));
             Assert.Equal("GameOverPanel active (0, 0, 0)\n", play.Run("seconds 0.1", "show GameOverPanel"));
             play.Run("frames 1");
@@ -74,10 +76,10 @@ namespace Tests
         public void SavedFemaleAndEnglishCarryThroughLoadingAndGameOver()
         {
             var play = Menu();
-            play.Run("click Setting.ChangeLanguage 1");
+            play.Run("set LanguageDropdown 1");
             PlayerPrefs.SetInt("CharacterKey", 2);
-            Assert.Equal("scene LoadingScreen\nFemaleCharacterSprite(Clone) active (-3.9917, -1.2, 0)\nMaleCharacterSprite(Clone) not found\n",
-                play.Run("click MenuManager.StartGame_Button", "frames 2", "show FemaleCharacterSprite(Clone)", "show MaleCharacterSprite(Clone)"));
+            Assert.Equal("scene LoadingScreen\nFemaleCharacterSprite(Clone) active (-3.9917, -1.2, 0)\nFemaleCharacterSprite not found\nMaleCharacterSprite(Clone) not found\n",
+                play.Run("click MenuManager.StartGame_Button", "frames 2", "show FemaleCharacterSprite(Clone)", "show FemaleCharacterSprite", "show MaleCharacterSprite(Clone)"));
             Assert.Equal("FemaleCharacterSprite(Clone) active (-3.4917, -1.2, 0)\n", play.Run("seconds 1", "show FemaleCharacterSprite(Clone)"));
             Assert.Equal("scene Game\nEN\nscene GameOverScene\nEN\n", play.Run("seconds 3", "move FemaleCharacter(Clone) -20 0 0", "frames 3"));
             Assert.Equal("Dead", play.Value("FemaleCharacter(Clone).Animator.lastTrigger"));

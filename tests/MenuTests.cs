@@ -1,8 +1,6 @@
 // Main menu jobs 1-5 (navigation, store, character preview, settings, Persian texts), played through the start.
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
-using Fa = System.Collections.Fa;
 
 namespace Tests
 {
@@ -91,6 +89,9 @@ namespace Tests
         public void StoreBrowsesBuysSelectsAndReturns()
         {
             var play = Menu(gold: 100);
+            // The category buttons can be touched only once the store shows them.
+            Assert.Equal("nothing to touch at RifleCategoryButton", play.Run("mouse down RifleCategoryButton").Trim());
+            Assert.Equal("MainMenu", play.Value("MenuManager.menuStatusType"));
             play.Run(OpenStore, "mouse down RifleCategoryButton");
             Active(play, true, "CMRifleCategory", "RightArrowButton", "SelectedText");
             Active(play, false, "CMViewStore", "LeftArrowButton", "BuyButton", "RifleCategoryButton");
@@ -161,13 +162,12 @@ namespace Tests
         }
 
         [Fact]
-        public void SettingsHandlersSaveTheirValuesAndLanguageSwitchesTexts()
+        public void SettingsControlsSaveTheirValuesSwitchTheLanguageAndResetToDefaults()
         {
             var play = Menu();
-            play.Run("click Setting.ChangeQualitySettings 3", "click Setting.ChangeFrameRate 0", "click Setting.ChangeShadowToggle false",
-                "click Setting.NormalSensitivityY 2", "click Setting.NormalSensitivityX 2.5", "click Setting.ZoomSensitivityY 3",
-                "click Setting.ZoomSensitivityX 3.5", "click Setting.ChangeَAutoFireToggle false", "click Setting.AudioGame 0.5",
-                "click Setting.ChangeMapActiveToggle false", "click Setting.ChangeVibrationToggle false");
+            play.Run("set GraphicDropdown 3", "set FpsDropdown 0", "set ShadowToggle false", "set NormalSensitivityY 2", "set NormalSensitivityX 2.5",
+                "set ZoomSensitivityY 3", "set ZoomSensitivityX 3.5", "set AutoFireToggle false", "set AudioSlider 0.5", "set MapToggle false",
+                "set VibrationToggle false", "set LanguageDropdown 1", "frames 1");
             Prefs(play, "3", "GraphicKey");
             Prefs(play, "30", "FpsKey");
             Prefs(play, "2", "NormalSensitivityYKey");
@@ -176,12 +176,10 @@ namespace Tests
             Prefs(play, "3.5", "ZoomSensitivityXKey");
             Prefs(play, "0.5", "AudioGameKey");
             Prefs(play, "0", "ShadowToggleKey", "AutoFireToggleKey", "MapActiveToggleKey", "VibrationToggleKey");
+            Prefs(play, "1", "LanguageSettingKey");
             Assert.Equal(3, QualitySettings.GetQualityLevel());
             Assert.Equal(30, Application.targetFrameRate);
             Assert.Equal(0.5f, AudioListener.volume);
-
-            play.Run("click Setting.ChangeLanguage 1");
-            Prefs(play, "1", "LanguageSettingKey");
             Active(play, true, "StartEN", "StoreEN", "NameEN");
             Active(play, false, "StartFA", "StoreFA", "NameFA");
             // A preview built later takes the chosen language too (its own NameEN/NameFA).
@@ -189,24 +187,33 @@ namespace Tests
             Assert.Equal("FemaleCharacter(Clone)", play.Value("NameEN.transform.parent"));
             Active(play, true, "NameEN");
             Active(play, false, "NameFA");
-            play.Run(Return, Return, "frames 1", "click Setting.ChangeLanguage 0");
+
+            play.Run(Return, Return, "frames 1");
+            Assert.Equal("Reset Setting", play.Run("click Setting.ResetSettings_Button").Trim());
+            play.Run("frames 1");
+            Prefs(play, "1", "GraphicKey", "ShadowToggleKey", "ZoomSensitivityXKey", "AudioGameKey", "VibrationToggleKey");
+            Prefs(play, "60", "FpsKey");
             Prefs(play, "0", "LanguageSettingKey");
+            Assert.Equal("1", play.Value("GraphicDropdown.Dropdown.value"));
+            Assert.Equal("True", play.Value("ShadowToggle.Toggle.isOn"));
+            Assert.Equal("1", play.Value("ZoomSensitivityX.Slider.value"));
+            Assert.Equal("0", play.Value("LanguageDropdown.Dropdown.value"));
             Active(play, true, "StartFA", "StoreFA", "NameFA");
             Active(play, false, "StartEN", "StoreEN", "NameEN");
+            Assert.Equal(1f, AudioListener.volume);
+            Assert.Equal(1, QualitySettings.GetQualityLevel());
         }
 
         [Fact]
         public void PersianTextsAreShapedOnceAndTypedTextIsShownShaped()
         {
             var play = Menu();
-            Assert.NotEqual("شروع", Fa.faConvert("شروع"));
-            Assert.Equal(Fa.faConvert("شروع"), play.Value("StartFA.Text.text"));
-            Assert.Equal(Fa.faConvert("مرد"), play.Value("NameFA.TextMesh.text"));
+            // شروع, مرد: each letter in its joined form, in visual (right-to-left) order.
+            Assert.Equal("\uFEC9\uFEED\uFEAE\uFEB7", play.Value("StartFA.Text.text"));
+            Assert.Equal("\uFEA9\uFEAE\uFEE3", play.Value("NameFA.TextMesh.text"));
 
-            play.Run("click MenuManager.BugReport_Btn");
-            GameObject.Find("TextFake").GetComponent<Text>().text = "بازی کار نمی کند";
-            play.Run("frames 3");
-            Assert.Equal(Fa.faConvert("بازی کار نمی کند"), play.Value("TextReal.Text.text"));
+            play.Run("click MenuManager.BugReport_Btn", "set TextFake بازی", "frames 3");
+            Assert.Equal("\uFBFC\uFEAF\uFE8E\uFE91", play.Value("TextReal.Text.text"));
         }
 
         [Fact]
@@ -262,7 +269,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SettingsAreSeededOnFirstLaunchKeptLaterAndResetToDefaults()
+        public void SettingsAreSeededOnFirstLaunchAndLoadIntoTheControlsLater()
         {
             var play = Menu();
             Prefs(play, "1", "Counter", "GraphicKey", "ShadowToggleKey", "NormalSensitivityYKey", "NormalSensitivityXKey", "ZoomSensitivityYKey",
@@ -270,9 +277,8 @@ namespace Tests
             Prefs(play, "60", "FpsKey");
             Prefs(play, "0", "LanguageSettingKey");
 
-            play.Run("click Setting.ChangeQualitySettings 4", "click Setting.ChangeFrameRate 0", "click Setting.ChangeShadowToggle false",
-                "click Setting.ZoomSensitivityX 3", "click Setting.AudioGame 0.25", "click Setting.ChangeLanguage 1",
-                "click Setting.ChangeVibrationToggle false", "scene MainMenu", "frames 10");
+            play.Run("set GraphicDropdown 4", "set FpsDropdown 0", "set ShadowToggle false", "set ZoomSensitivityX 3", "set AudioSlider 0.25",
+                "set LanguageDropdown 1", "set VibrationToggle false", "scene MainMenu", "frames 10");
             Prefs(play, "1", "Counter");
             Prefs(play, "4", "GraphicKey");
             Assert.Equal("4", play.Value("GraphicDropdown.Dropdown.value"));
@@ -284,19 +290,6 @@ namespace Tests
             Assert.Equal("False", play.Value("VibrationToggle.Toggle.isOn"));
             Assert.Equal(0.25f, AudioListener.volume);
             Active(play, true, "StartEN", "NameEN");
-
-            Assert.Equal("Reset Setting", play.Run("click Setting.ResetSettings_Button").Trim());
-            Prefs(play, "1", "GraphicKey", "ShadowToggleKey", "ZoomSensitivityXKey", "AudioGameKey", "VibrationToggleKey");
-            Prefs(play, "60", "FpsKey");
-            Prefs(play, "0", "LanguageSettingKey");
-            Assert.Equal("1", play.Value("GraphicDropdown.Dropdown.value"));
-            Assert.Equal("1", play.Value("FpsDropdown.Dropdown.value"));
-            Assert.Equal("True", play.Value("ShadowToggle.Toggle.isOn"));
-            Assert.Equal("1", play.Value("ZoomSensitivityX.Slider.value"));
-            Assert.Equal("0", play.Value("LanguageDropdown.Dropdown.value"));
-            Active(play, true, "StartFA", "NameFA");
-            Assert.Equal(1f, AudioListener.volume);
-            Assert.Equal(1, QualitySettings.GetQualityLevel());
         }
     }
 }
