@@ -54,7 +54,7 @@ namespace Example
                     case "axis": EngineHost.SetAxis(Head(words, 1), Number(words[^1])); break;
                     case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
                     case "mouse": Mouse(Head(words, 0, 2), words[1] == "down" ? "OnMouseDown" : "OnMouseDrag"); break;
-                    case "set": Set(words[1], line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(2) ?? ""); break;
+                    case "set": Set(words[1], Head(words, 0, 2)); break;
                     case "event": Event(words); break;
                     case "move": Find(Head(words, 3)).transform.position = Vector(words); break;
                     case "look": Find(Head(words, 3)).transform.LookAt(Vector(words)); break;
