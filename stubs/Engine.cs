@@ -68,7 +68,7 @@ namespace UnityEngine
             components.Add(c);
         }
 
-        public Transform transform => tr;
+        public Transform transform => destroyed ? throw new MissingReferenceException("The GameObject " + name + " has been destroyed") : tr;
         public GameObject gameObject => this;
         public bool activeSelf => selfActive;
         public bool activeInHierarchy => !destroyed && selfActive && (tr.parentTr == null || tr.parentTr.gameObject.activeInHierarchy);
@@ -145,6 +145,12 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled = true;
+    }
+
+    /// <summary>Thrown on reaching into a destroyed object, as the engine does.</summary>
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public class Coroutine
