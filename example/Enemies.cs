@@ -27,7 +27,7 @@ namespace Example
             sword.Box(new Vector3(0.6f, 0.4f, 1.6f), trigger: true).enabled = false;
             var sc = sword.Add<AISwordCollider>();
             sc.aIAttackEnemySword = at;
-            at.playerLayer = Kit.PlayerAndEnemyMask;
+            at.playerLayer = Kit.SightMask;
             at.aICharacterSwordAnimation = an; at.aIMovementEnemySword = mv; at.aISwordCollider = sc;
             at.powerHit = 10;
             at.attackDelay = 2;
@@ -71,7 +71,7 @@ namespace Example
             mv.aIHealthEnemy = h; mv.aIAttackEnemyRifle = at; mv.aIEnemyRifleReload = rl;
             mv.radarPoint_Obj = Radar(go);
             at.fireRate = 0.2f;
-            at.playerLayer = Kit.PlayerAndEnemyMask;
+            at.playerLayer = Kit.SightMask;
             at.aIMovementEnemyRifle = mv; at.aIAudioEnemyRifleScript = snd; at.aIEnemyRifleReload = rl;
             at.bullet_Obj = bullet;
             at.shootPoint_Obj = shootPoint;
@@ -110,7 +110,7 @@ namespace Example
 
             var gfx = Kit.Obj("GFX", go, new Vector3(0, 3, 0));
             at.attackBreak = 3;
-            at.playerLayer = Kit.PlayerAndEnemyMask;
+            at.playerLayer = Kit.SightMask;
             at.enemyAirMovment = mv;
             audio.clip = at.shootClip = Kit.Clip("DroneShoot");
             at.bullet_Obj = bullet;
@@ -172,7 +172,7 @@ namespace Example
             at.baseBody_Obj = baseBody;
             at.eyes = Kit.Obj("Eyes", body, new Vector3(0, 0.2f, 0.3f)).transform;
             at.blastParticles = new[] { Kit.Particle("MiniGunBlast", hand).gameObject, Kit.Particle("RocketLauncherBlast", hand).gameObject };
-            at.playerLayer = Kit.PlayerAndEnemyMask;
+            at.playerLayer = Kit.SightMask;
             at.fireRate_RocketLauncher = 1.5f;
             at.miniGun_Obj = miniGun;
             at.shootPoint_MiniGun = Kit.Obj("MiniGunShootPoint", miniGun, Vector3.forward).transform;

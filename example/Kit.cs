@@ -7,8 +7,8 @@ namespace Example
     static class Kit
     {
         public const int PlayerLayer = 8, EnemyLayer = 9;
-        /// <summary>The enemies' playerLayer mask: the player's and the enemies' layers.</summary>
-        public const int PlayerAndEnemyMask = (1 << PlayerLayer) | (1 << EnemyLayer);
+        /// <summary>The enemies' playerLayer mask, what their line of sight meets: the default layer (walls, bullets), the player's and the enemies'.</summary>
+        public const int SightMask = 1 | (1 << PlayerLayer) | (1 << EnemyLayer);
 
         public static GameObject Obj(string name, GameObject parent = null, Vector3 position = default, string tag = null, int layer = 0, bool active = true)
         {

@@ -184,6 +184,10 @@ namespace Tests
             // The sword robot falls and drops its collider: the drone sees the player.
             play.Run("click AIHealthEnemy.HealthHit 100", "frames 2");
             Assert.Equal("1", play.Value("Drone(Clone).AudioSource.playCount"));
+            // The iron wall (z 40) between them: the drone holds fire and follows the player.
+            play.Run("move MaleCharacter(Clone) 3 0 45", "move Drone(Clone) 0 0 38", "seconds 4");
+            Assert.Equal("1", play.Value("Drone(Clone).AudioSource.playCount"));
+            Assert.Equal("(3, 1.3, 45)", play.Value("Drone(Clone).NavMeshAgent.destination"));
         }
 
         [Fact]
