@@ -73,8 +73,9 @@ public class AIBossBulletRocket : MonoBehaviour
 
     private void CheckLastBulletPos()
     {
-        // Sound plays at the most recently spawned rocket, not always at this one.
-        lastBulletPos = aIRobotBossAttack.bulletCloneRocket.transform;
+        // Sound plays at the most recently spawned rocket, not always at this one; at this one once
+        // that rocket is gone.
+        lastBulletPos = aIRobotBossAttack.bulletCloneRocket != null ? aIRobotBossAttack.bulletCloneRocket.transform : transform;
 
         aIRobotBossSoundEffects.ExplosionPlayAudioFunction(lastBulletPos);
     }

@@ -208,6 +208,15 @@ namespace Tests
             Assert.False(Found(play, "Rocket(Clone)"));
             Assert.True(Found(play, "RocketBlast(Clone)"));
             Assert.Equal("100", play.Value("MaleCharacter(Clone).CharacterHealth.currentHealth"));
+
+            // An older rocket that lands after the newest one has blown up blows up too.
+            for (int i = 0; i < 200 && !Found(play, "Rocket(Clone)"); i++) play.Run("frames 1");
+            play.Run("move Rocket(Clone) 50 50 50");
+            for (int i = 0; i < 200 && Count("RocketBlast(Clone)") < 2; i++) play.Run("frames 1");
+            Assert.Equal(1, Count("Rocket(Clone)"));
+            Assert.DoesNotContain("error", play.Run("move Rocket(Clone) 6 0.1 6", "frames 3"));
+            Assert.Equal(0, Count("Rocket(Clone)"));
+            Assert.Equal(3, Count("RocketBlast(Clone)"));
         }
 
         [Fact]
