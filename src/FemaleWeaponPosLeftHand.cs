@@ -38,12 +38,17 @@ public class FemaleWeaponPosLeftHand : MonoBehaviour
 
     void WeaponPositionAimingFunction()
     {
-        // Only the aim pose is applied. When not aiming, the pose set by the last switch or back
-        // event is kept.
+        // The aim pose while aiming; otherwise, with the Uzis in hand (WeaponType 1), the idle pose.
+        // Holstered, the pose set by the back event is kept.
         if (characterStatus.isAiming)
         {
             activeTwoUzi_Obj.transform.localPosition = twoUzi_weaponProperties.aimWeapon_pos;
             activeTwoUzi_Obj.transform.localRotation = Quaternion.Euler(twoUzi_weaponProperties.aimWeapon_rot);
+        }
+        else if (anim.GetInteger("WeaponType") == 1)
+        {
+            activeTwoUzi_Obj.transform.localPosition = twoUzi_weaponProperties.idleWeapon_pos;
+            activeTwoUzi_Obj.transform.localRotation = Quaternion.Euler(twoUzi_weaponProperties.idleWeapon_rot);
         }
     }      
     public void SwichWeaponLeftHandEvent()

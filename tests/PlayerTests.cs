@@ -204,6 +204,7 @@ namespace Tests
             play.Run("hold Mouse1", "frames 3");
             Assert.Equal("(0, 0.2, 0.35)", play.Value("LeftUzi.transform.localPosition"));
             play.Run("hold Mouse0", "frames 1", "release Mouse0", "release Mouse1", "frames 1");
+            Assert.Equal("(0, 0, 0.1)", play.Value("LeftUzi.transform.localPosition"));
             Assert.Equal("39", play.Value("RightUzi.Weapon.currentAmmo"));
             Assert.Equal("1", play.Value("FireParticle.ParticleSystem.playCount"));
             Assert.Equal("1", play.Value("MuzzleFlash0.ParticleSystem.playCount"));
