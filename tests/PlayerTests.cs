@@ -326,7 +326,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ReloadNeedsMissingRoundsAndAReserveCoveringThem()
+        public void ReloadNeedsMissingRoundsAndLoadsWhatTheReserveHolds()
         {
             var play = Male();
             play.Run("key R", "frames 1");
@@ -343,8 +343,9 @@ namespace Tests
             Assert.Equal(left, play.Value(Rifle + "totalAmmo"));
             Empty(play);
             Reload(play);
-            Assert.Equal("0", play.Value(Rifle + "currentAmmo"));
-            Assert.Equal(left, play.Value(Rifle + "totalAmmo"));
+            Assert.Equal(left, play.Value(Rifle + "currentAmmo"));
+            Assert.Equal("0", play.Value(Rifle + "totalAmmo"));
+            Assert.Equal("0", play.Value("TotalAmmoText.Text.text"));
             Assert.Equal("False", play.Value(Status + "isReloading"));
         }
 
