@@ -55,6 +55,8 @@ namespace Tests
         [Fact]
         public void GameOverShowsTheDeadCharacterThenThePanelAndItsButtonsGoThroughLoading()
         {
+            // With no character ever saved, it shows the male.
+            Assert.Equal("Dead", new Play("scene GameOverScene", "frames 1").Value("MaleCharacter(Clone).Animator.lastTrigger"));
             var play = Game();
             Assert.Equal("scene GameOverScene\nFA\n", play.Run("move MaleCharacter(Clone) -20 0 0", "frames 3"));
             Assert.Equal("Dead", play.Value("MaleCharacter(Clone).Animator.lastTrigger"));
