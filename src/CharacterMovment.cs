@@ -113,7 +113,7 @@ public class CharacterMovment : MonoBehaviour
                 transform.rotation = Quaternion.Euler(0f, angle, 0f);
 
                 //　カメラの位置からキャラクターの位置に向けた方向
-                Vector3 moveDirction = Quaternion.Euler(0, targetAngle, 0) * Vector3.forward;
+                moveDirction = Quaternion.Euler(0, targetAngle, 0) * Vector3.forward;
             }
             //　カメラの位置からキャラクターの位置に向けた方向
             rotationDirction = moveDirction;
