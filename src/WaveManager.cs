@@ -75,9 +75,9 @@ public class WaveManager : MonoBehaviour
         }
         if (waveCountdown <= 0)
         {
-            // SPAWING is set as soon as a spawn coroutine begins. Because waveCountdown is not
-            // reset until the wave is cleared, this guard is what stops a coroutine from starting
-            // every frame.
+            // SPAWING is set as soon as a spawn coroutine begins, unless the random one stops at
+            // once for enough tracked enemies. Because waveCountdown is not reset until the wave
+            // is cleared, this guard is what stops a coroutine from starting every frame.
             if (state != SpawnState.SPAWING)
             {
                 // Equivalent to nextWave < waves.Length. With 3 waves, indices 0–2 are scripted,
@@ -161,7 +161,7 @@ public class WaveManager : MonoBehaviour
     {
         if (allEnemyForCheck_Obj.Count >= spawnCounterForRandomEnemy)
         {
-            yield return null;
+            yield break;
         }
 
         state = SpawnState.SPAWING;
