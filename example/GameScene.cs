@@ -183,7 +183,7 @@ namespace Example
             gc.tutorialModAndWaveManager = modes;
             gc.waveManager = waves;
 
-            // Scenery (job 24): the turbine and shield ring turn, the shell and the sign face the main camera.
+            // Scenery: the turbine and shield ring turn, the shell and the sign face the main camera.
             Kit.Obj("WindTurbine", position: new Vector3(-15, 0, 30)).Add<WindTurbineRotation>();
             Kit.Obj("ShieldRing", position: new Vector3(12, 2, 25)).Add<RotatShield>();
             Kit.Obj("Shell", position: new Vector3(-6, 0.1f, 12)).Add<ShellLookRotate>();

@@ -1,4 +1,4 @@
-// Jobs 18–21: the robots of the game scene's waves, played through the start.
+// The robots of the game scene's waves, played through the start.
 using System.Globalization;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Main menu jobs 1-5 (navigation, store, character preview, settings, Persian texts), played through the start.
+// The main menu (navigation, store, character preview, settings, Persian texts), played through the start.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 11-17: the player moving, shooting, reloading, switching, the sword, the shield and health, played through the start.
+// The player moving, shooting, reloading, switching, the sword, the shield and health, played through the start.
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
