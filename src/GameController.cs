@@ -67,8 +67,7 @@ public class GameController : MonoBehaviour
         GameObject charObj1 = ItemInGameScene.characterItemsGameScene[currentChar].object_Obj;
         Vector3 posChar = ItemInGameScene.characterItemsGameScene[currentChar].posInGameScene;
         Quaternion rotChar = Quaternion.Euler(ItemInGameScene.characterItemsGameScene[currentChar].rotInGameScene);
-        GameObject bagride = Instantiate(charObj1, posChar, rotChar);
-        player_Obj = bagride;
+        player_Obj = Instantiate(charObj1, posChar, rotChar);
         femaleWeaponPosLeftHand = player_Obj.GetComponent<FemaleWeaponPosLeftHand>();
     }
     #endregion

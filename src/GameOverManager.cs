@@ -24,8 +24,7 @@ public class GameOverManager : MonoBehaviour
     {
         // Needs a scene object named "GameOverTargetCamera"; the virtual camera looks at it.
         Transform cmLookAt = GameObject.Find("GameOverTargetCamera").GetComponent<Transform>();
-        CinemachineVirtualCamera cmVc = cmVirtualCamera.GetComponent<CinemachineVirtualCamera>();
-        cmVc.LookAt = cmLookAt;
+        cmVirtualCamera.LookAt = cmLookAt;
     }
     IEnumerator ShowGameOverPanel()
     {

@@ -114,8 +114,7 @@ public class WaveManager : MonoBehaviour
 
     void WaveHudCounterFunction()
     {
-        int _tempWaveCounter = nextWave;
-        waveCounter_Text.text = _tempWaveCounter.ToString();
+        waveCounter_Text.text = nextWave.ToString();
         StartCoroutine(hudScript.WaveHudIEFunction());
     }
 

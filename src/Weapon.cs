@@ -115,14 +115,12 @@ public class Weapon : MonoBehaviour
             {
                 // Damage is taken from the active weapon in the inventory, not from this
                 // component's powerHit.
-                int weaponPowerHit = characterInvectory.activeWeapon.powerHit;
-                hit.collider.gameObject.GetComponent<AIHealthEnemy>().HealthHit(weaponPowerHit);
+                hit.collider.gameObject.GetComponent<AIHealthEnemy>().HealthHit(characterInvectory.activeWeapon.powerHit);
 
             }
             else if (hit.collider.gameObject.CompareTag("EnemyRobotBoss"))
             {
-                    int bossPowerHit = characterInvectory.activeWeapon.powerHit;
-                    hit.collider.gameObject.GetComponent<AIGetHealth>().GetHelthFunction(bossPowerHit);
+                hit.collider.gameObject.GetComponent<AIGetHealth>().GetHelthFunction(characterInvectory.activeWeapon.powerHit);
 
             }
             // Only colliders tagged Dirt, IronGround, Enemy or EnemyRobotBoss get an effect.
