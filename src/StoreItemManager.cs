@@ -301,7 +301,7 @@ public class StoreItemManager : MonoBehaviour
 
         // This object is not given a parent, so the localPosition and localRotation below act as
         // world values.
-        character_Obj = Instantiate(character_Prefab, transform.position, Quaternion.identity) as GameObject;
+        character_Obj = Instantiate(character_Prefab, transform.position, Quaternion.identity);
 
         character_Obj.transform.localPosition = pos;
         character_Obj.transform.localRotation = rotation;
@@ -335,7 +335,7 @@ public class StoreItemManager : MonoBehaviour
         Vector3 rot = storePeroperties.weaponsRifleItem[indexItem].rotInStore;
         Quaternion rotation = Quaternion.Euler(rot);
 
-        rifleItem_Obj = Instantiate(rifle_Prefab, transform.position, Quaternion.identity) as GameObject;
+        rifleItem_Obj = Instantiate(rifle_Prefab, transform.position, Quaternion.identity);
 
         rifleItem_Obj.transform.parent = refrenceToParentGuns.righttHand;
 
@@ -368,7 +368,7 @@ public class StoreItemManager : MonoBehaviour
         Quaternion rotation_1 = Quaternion.Euler(rot_1);
         Quaternion rotation_2 = Quaternion.Euler(rot_2);
 
-        GameObject uziObject = Instantiate(uziItems_Prefab, transform.position, Quaternion.identity) as GameObject;
+        GameObject uziObject = Instantiate(uziItems_Prefab, transform.position, Quaternion.identity);
 
         firstUzi_Obj = uziObject.transform.GetChild(0).gameObject;
         twoUzi_Obj = uziObject.transform.GetChild(1).gameObject;
@@ -402,7 +402,7 @@ public class StoreItemManager : MonoBehaviour
         Vector3 rot = storePeroperties.weaponsPistalItem[indexItem].rotInStore;
         Quaternion rotation = Quaternion.Euler(rot);
 
-        pistalItem_Obj = Instantiate(pistalItem_Prefab, transform.position, Quaternion.identity) as GameObject;
+        pistalItem_Obj = Instantiate(pistalItem_Prefab, transform.position, Quaternion.identity);
 
         pistalItem_Obj.transform.parent = refrenceToParentGuns.righttLeg;
 

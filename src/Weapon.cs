@@ -164,7 +164,7 @@ public class Weapon : MonoBehaviour
         {
             // With int arguments the max is excluded, so flashIndex is 1 or 2. Set 1 plays flashes
             // 0 to 5 and set 2 plays 3 to the end, so muzzleFlash needs at least 6 entries.
-            float flashIndex = Random.Range(1, 3);
+            int flashIndex = Random.Range(1, 3);
             if (flashIndex == 1)
             {
                 for (int i = 0; i < 6; i++)
