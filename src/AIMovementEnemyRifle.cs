@@ -10,7 +10,7 @@ public class AIMovementEnemyRifle : MonoBehaviour
     public GameController gameController;
     [Header("[- AIHealthEnemy.cs -]")]
     public AIHealthEnemy aIHealthEnemy;
-    [Header("[- GrendileAttack.cs -]")]
+    [Header("[- AIAttackEnemyRifle.cs -]")]
     public AIAttackEnemyRifle aIAttackEnemyRifle;
     [Header("[- AIEnemyRifleReload.cs -]")]
     public AIEnemyRifleReload aIEnemyRifleReload;

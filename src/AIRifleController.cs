@@ -18,7 +18,7 @@ public class AIRifleController : MonoBehaviour
     public AIEnemyRifleReload aIEnemyRifleReload;
     [Header("[- AIRifleShootPointLookAt.cs -]")]
     public AIRifleShootPointLookAt aIRifleShootPointLookAt;
-    [Header("[- AIIEnemyJump.cs -]")]
+    [Header("[- AIEnemyJump.cs -]")]
     public AIEnemyJump aiEnemyJump;
 
 

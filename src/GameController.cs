@@ -64,10 +64,10 @@ public class GameController : MonoBehaviour
         // Saved keys are 1-based, so CharacterKey 2 gives index 1. An unsaved key reads 1, the
         // starter item, as in SaveAndLoadManager.
         int currentChar = PlayerPrefs.GetInt("CharacterKey", 1) - 1;
-        GameObject charObj1 = ItemInGameScene.characterItemsGameScene[currentChar].object_Obj;
+        GameObject charObj = ItemInGameScene.characterItemsGameScene[currentChar].object_Obj;
         Vector3 posChar = ItemInGameScene.characterItemsGameScene[currentChar].posInGameScene;
         Quaternion rotChar = Quaternion.Euler(ItemInGameScene.characterItemsGameScene[currentChar].rotInGameScene);
-        player_Obj = Instantiate(charObj1, posChar, rotChar);
+        player_Obj = Instantiate(charObj, posChar, rotChar);
         femaleWeaponPosLeftHand = player_Obj.GetComponent<FemaleWeaponPosLeftHand>();
     }
     #endregion
@@ -211,18 +211,18 @@ public class GameController : MonoBehaviour
 
         GameObject Fsword = Instantiate(currentFemaleSword_Obj, transform.position, Quaternion.identity);
         GameObject body = Fsword.transform.GetChild(0).gameObject;
-        GameObject leftHandUzi = Fsword.transform.GetChild(1).gameObject;
+        GameObject leftHandSword = Fsword.transform.GetChild(1).gameObject;
        
         body.transform.parent = player_Obj.GetComponent<WeaponPosition>().swordWeapon_Parent;
-        leftHandUzi.transform.parent = player_Obj.GetComponent<WeaponPosition>().swordWeapon_Parent;
+        leftHandSword.transform.parent = player_Obj.GetComponent<WeaponPosition>().swordWeapon_Parent;
 
         body.transform.localPosition = _weaponProp.DefultWeapon_pos;
         Quaternion rot = Quaternion.Euler(_weaponProp.DefultWeapon_rot);
         body.transform.localRotation = rot;
 
-        leftHandUzi.transform.localPosition = leftHandUzi.GetComponent<SwordAttack>()._properties.DefultWeapon_pos;
-        Quaternion leftRot = Quaternion.Euler(leftHandUzi.GetComponent<SwordAttack>()._properties.DefultWeapon_rot);
-        leftHandUzi.transform.localRotation = leftRot;
+        leftHandSword.transform.localPosition = leftHandSword.GetComponent<SwordAttack>()._properties.DefultWeapon_pos;
+        Quaternion leftRot = Quaternion.Euler(leftHandSword.GetComponent<SwordAttack>()._properties.DefultWeapon_rot);
+        leftHandSword.transform.localRotation = leftRot;
 
         player_Obj.GetComponent<CharacterInvectory>().swordWeaponObj = body;
 

@@ -1021,20 +1021,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.characterItems[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("CharacterUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("CharacterSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("CharacterSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("CharacterUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("CharacterSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("CharacterSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.characterItems[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }
@@ -1043,20 +1043,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.weaponsRifleItem[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("RifleUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("RifleSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("RifleSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("RifleUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("RifleSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("RifleSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.weaponsRifleItem[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }
@@ -1065,20 +1065,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.weaponsUziItem[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("UziUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("UziSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("UziSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("UziUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("UziSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("UziSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.weaponsUziItem[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }
@@ -1087,20 +1087,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.weaponsPistalItem[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("PistalUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("PistalSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("PistalSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("PistalUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("PistalSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("PistalSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.weaponsPistalItem[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }
@@ -1109,20 +1109,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.weaponsSwordItems[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("MaleSwordUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("MaleSwordSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("MaleSwordSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("MaleSwordUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("MaleSwordSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("MaleSwordSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.weaponsSwordItems[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }
@@ -1131,20 +1131,20 @@ public class StoreItemManager : MonoBehaviour
     {
         bool isFree = storePeroperties.weaponsFemaleSwordItems[indexItem].isFree;
         bool isLockItem = PlayerPrefs.GetInt("FemaleSwordUnlockKey" + indexItem.ToString()) == 0;
-        bool isLockedItem = PlayerPrefs.GetInt("FemaleSwordSelectedKey" + indexItem.ToString()) == 0;
+        bool isUnselectedItem = PlayerPrefs.GetInt("FemaleSwordSelectedKey" + indexItem.ToString()) == 0;
         bool isUnlockItem = PlayerPrefs.GetInt("FemaleSwordUnlockKey" + indexItem.ToString()) == 1;
-        bool isUnlockedItem = PlayerPrefs.GetInt("FemaleSwordSelectedKey" + indexItem.ToString()) == 1;
+        bool isSelectedItem = PlayerPrefs.GetInt("FemaleSwordSelectedKey" + indexItem.ToString()) == 1;
 
-        if (isLockItem && isLockedItem)
+        if (isLockItem && isUnselectedItem)
         {
             buyButton_Text.text = storePeroperties.weaponsFemaleSwordItems[indexItem].purchasePrice.ToString();
             buyButton_Obj.SetActive(true); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(false);
         }
-        if (isUnlockItem && isLockedItem)
+        if (isUnlockItem && isUnselectedItem)
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(true); selectedText_Obj.SetActive(false);
         }
-        if ((isUnlockItem && isUnlockedItem) || (isFree && isUnlockedItem))
+        if ((isUnlockItem && isSelectedItem) || (isFree && isSelectedItem))
         {
             buyButton_Obj.SetActive(false); selectButton_Obj.SetActive(false); selectedText_Obj.SetActive(true);
         }

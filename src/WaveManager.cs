@@ -167,9 +167,9 @@ public class WaveManager : MonoBehaviour
 
         for (int i = 0; i < spawnCounterForRandomEnemy; i++)
         {
-            int _tempCount = Random.Range(0, allEnemy.Length);
+            int enemyIndex = Random.Range(0, allEnemy.Length);
             Transform _rSp = spawnPoints[Random.Range(0, spawnPoints.Length)];
-            allEnemyForCheck_Obj.Add(Instantiate(allEnemy[_tempCount], _rSp.position, _rSp.rotation));
+            allEnemyForCheck_Obj.Add(Instantiate(allEnemy[enemyIndex], _rSp.position, _rSp.rotation));
             // Random enemies arrive 5 seconds apart, regardless of any Wave.rate.
             yield return new WaitForSeconds(5);
         }
