@@ -139,9 +139,6 @@ public class Setting : MonoBehaviour
     /// </summary>
     public void ResetSettings_Button()
     {
-        bool check = true;
-
-
         //Graphic
         dropdownGraphic.value = defaultSettingValueClass.graphicDropdown;
         dropdownFps.value = defaultSettingValueClass.fpsDropdown;
@@ -172,7 +169,7 @@ public class Setting : MonoBehaviour
         switch (shadowToggle.isOn)
         {
             case true:
-                if(shadowToggle.isOn == check)
+                if (shadowToggle.isOn)
                 {
                     PlayerPrefs.SetInt("ShadowToggleKey", 1);
                 }
@@ -216,7 +213,7 @@ public class Setting : MonoBehaviour
         switch (mapActiveToggle.isOn)
         {
             case true:
-                if (mapActiveToggle.isOn == check)
+                if (mapActiveToggle.isOn)
                 {
                     PlayerPrefs.SetInt("MapActiveToggleKey", 1);
                 }
@@ -230,7 +227,7 @@ public class Setting : MonoBehaviour
         switch (vibrationToggle.isOn)
         {
             case true:
-                if (vibrationToggle.isOn == check)
+                if (vibrationToggle.isOn)
                 {
                     PlayerPrefs.SetInt("VibrationToggleKey", 1);
                 }
@@ -436,12 +433,10 @@ public class Setting : MonoBehaviour
 
     public void ChangeShadowToggle(bool value)
     {
-        bool check = true;
-
         switch (value)
         {
             case true:
-                if (value == check)
+                if (value)
                 {
                     PlayerPrefs.SetInt("ShadowToggleKey", 1);
                 }
@@ -487,12 +482,10 @@ public class Setting : MonoBehaviour
     //change auto fire toggle
     public void ChangeَAutoFireToggle(bool value)
     {
-        bool check = true;
-
         switch (value)
         {
             case true:
-                if (value == check)
+                if (value)
                 {
                     PlayerPrefs.SetInt("AutoFireToggleKey", 1);
                 }
@@ -545,12 +538,10 @@ public class Setting : MonoBehaviour
     //change map active toggle
     public void ChangeMapActiveToggle(bool value)
     {
-        bool check = true;
-
         switch (value)
         {
             case true:
-                if (value == check)
+                if (value)
                 {
                     PlayerPrefs.SetInt("MapActiveToggleKey", 1);
                 }
@@ -568,12 +559,10 @@ public class Setting : MonoBehaviour
     //change vibration toggle
     public void ChangeVibrationToggle(bool value)
     {
-        bool check = true;
-
         switch (value)
         {
             case true:
-                if (value == check)
+                if (value)
                 {
                     PlayerPrefs.SetInt("VibrationToggleKey", 1);
                 }
